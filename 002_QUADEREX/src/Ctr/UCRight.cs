@@ -4,7 +4,6 @@ using System.IO;
 using System.Windows.Forms;
 using QUADEREX;
 using System.Diagnostics;
-using QUADEREX.Model;
 
 namespace QUADEREX.Ctr
 {

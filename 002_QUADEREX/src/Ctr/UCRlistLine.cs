@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using QUADEREX;
 using System.Diagnostics;
 using System.IO;
-using QUADEREX.Model;
 
 namespace QUADEREX.Ctr
 {
