@@ -2,26 +2,25 @@ namespace QUADEREX
 {
     partial class frMain
     {
-        private System.ComponentModel.IContainer components = null;
-
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (components != null))
+            // Disposed by hand: Mono's NotifyIcon does not join a container, and an undisposed
+            // one throws at exit.
+            if (disposing)
             {
-                components.Dispose();
+                notifyIcon1.Dispose();
             }
             base.Dispose(disposing);
         }
 
         private void InitializeComponent()
         {
-            this.components = new System.ComponentModel.Container();
             this.btnSet = new QUADEREX.Ctr.ImgButton();
             this.btnMin = new QUADEREX.Ctr.ImgButton();
             this.pmain = new System.Windows.Forms.Panel();
             this.ucRight = new QUADEREX.Ctr.UCRight();
             this.popupMenu1 = new QUADEREX.Ctr.PopupMenu();
-            this.notifyIcon1 = new System.Windows.Forms.NotifyIcon(this.components);
+            this.notifyIcon1 = new System.Windows.Forms.NotifyIcon();
             this.SuspendLayout();
             // 
             // btnSet
