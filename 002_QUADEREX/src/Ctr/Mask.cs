@@ -25,7 +25,6 @@ namespace QUADEREX.Ctr {
             // With Opaque set, no background is erased, so the fill in OnPaint alone decides what
             // shows through.
             this.SetStyle(ControlStyles.Opaque, true);
-            CreateControl();
             this._alpha = Alpha;
 
             Panel panel = new Panel();
