@@ -36,8 +36,8 @@ namespace QUADEREX.Ctr
             row.Controls.Add(new Label()
             {
                 AutoEllipsis = true,
-                Location = new Point(75, 19),
-                Size = new Size(280, 12),
+                Location = new Point(75, 18),
+                Size = new Size(280, 14),
                 ForeColor = Color.FromArgb(50, 51, 53),
                 Text = f.Name
             });
