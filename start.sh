@@ -12,4 +12,4 @@ python3 "$here/stubs/update_server.py" "$port" "${LATEST_VERSION:-2}" &
 server=$!
 trap 'kill $server 2>/dev/null' EXIT
 cd "$out"
-MONO_IOMAP=all http_proxy=http://127.0.0.1:$port PATH="$here/stubs/bin:$PATH" mono QUADEREX.exe "$@"
+FONTCONFIG_FILE="$here/stubs/fonts.conf" MONO_IOMAP=all http_proxy=http://127.0.0.1:$port PATH="$here/stubs/bin:$PATH" mono QUADEREX.exe "$@"
