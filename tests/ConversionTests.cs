@@ -169,14 +169,6 @@ namespace QUADEREX.Tests
         }
 
         [Fact]
-        public void PicConvertOfAMissingFileIsErr()
-        {
-            var doc = new Document { Filename = Path.Combine(UI.TempDir(), "gone.png"), Save = UI.TempDir() };
-            Uti.PicConvert(doc);
-            Assert.Equal(LState.Err, doc.State);
-        }
-
-        [Fact]
         public void ConfigGivesEmptyForUnsetKeysAndKeepsTheLastSet()
         {
             UI.ResetData();

@@ -118,7 +118,8 @@ namespace QUADEREX.Tests
         }
 
         /// <summary>
-        /// Clicks a button that opens a FolderBrowserDialog and picks dir in it with OK.
+        /// Clicks a button that opens a FolderBrowserDialog and picks dir in it with OK, through
+        /// the form Mono shows for the dialog.
         /// </summary>
         public static void PickFolder(Control button, string dir)
         {
