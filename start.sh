@@ -11,5 +11,7 @@ port=${UPDATE_PORT:-8731}
 python3 "$here/stubs/update_server.py" "$port" "${LATEST_VERSION:-2}" &
 server=$!
 trap 'kill $server 2>/dev/null' EXIT
+args=()
+for a in "$@"; do [ -e "$a" ] && a=$(realpath "$a"); args+=("$a"); done
 cd "$out"
-FONTCONFIG_FILE="$here/stubs/fonts.conf" MONO_IOMAP=all http_proxy=http://127.0.0.1:$port PATH="$here/stubs/bin:$PATH" mono QUADEREX.exe "$@"
+FONTCONFIG_FILE="$here/stubs/fonts.conf" MONO_IOMAP=all http_proxy=http://127.0.0.1:$port PATH="$here/stubs/bin:$PATH" mono QUADEREX.exe "${args[@]}"
