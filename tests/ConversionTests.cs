@@ -98,6 +98,22 @@ namespace QUADEREX.Tests
         }
 
         [Fact]
+        public void RecordThatCannotBeSavedShowsErr()
+        {
+            UI.ResetData();
+            string src = UI.TempDir(), save = UI.TempDir();
+            Config.Set("PicSavePath", save);
+            File.WriteAllText(Path.Combine(UI.Base, "db.xml"), "<files count=");
+            using (frMain f = UI.Start())
+            {
+                PicConvert page = UI.Find<PicConvert>(f);
+                Drop(page, UI.Picture(src, "a.png", Color.Red));
+                Convert(page, "btnJpg");
+                Assert.Equal(new[] { LState.Err }, States(page));
+            }
+        }
+
+        [Fact]
         public void DeletedRowIsSkipped()
         {
             UI.ResetData();
@@ -179,6 +195,12 @@ namespace QUADEREX.Tests
             Assert.Equal("3.0", Config.Get("ver"));
             Assert.Equal("now", Config.Get("update"));
             Assert.Contains("3.0", File.ReadAllText(Path.Combine(UI.Base, "config.xml")));
+
+            // An unreadable file gives "" and is not saved over.
+            File.WriteAllText(Path.Combine(UI.Base, "config.xml"), "<config");
+            Assert.Equal("", Config.Get("ver"));
+            Config.Set("ver", "4.0");
+            Assert.Equal("<config", File.ReadAllText(Path.Combine(UI.Base, "config.xml")));
         }
     }
 }

@@ -89,6 +89,12 @@ namespace QUADEREX.Tests
                     var labels = panel.Controls.OfType<Label>().Where(l => l.Text.StartsWith("·")).Select(l => l.Text);
                     Assert.Equal(new[] { "·L7", "·L8", "·L9", "·L10", "·L11", "·L12", "·L13", "·L14" }, labels);
                 }
+
+                // An unreadable links file gives no tiles and is not saved over.
+                File.WriteAllText(links, "<links");
+                using (var panel = new UCRight())
+                    Assert.Empty(panel.Controls.OfType<Panel>());
+                Assert.Equal("<links", File.ReadAllText(links));
             }
             finally
             {

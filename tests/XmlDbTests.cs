@@ -38,13 +38,15 @@ namespace QUADEREX.Tests
         }
 
         [Fact]
-        public void UnreadableDbStartsOver()
+        public void UnreadableDbIsKeptAndAddThrows()
         {
-            File.WriteAllText(Path.Combine(UI.Base, "db.xml"), "<files count=");
+            string db = Path.Combine(UI.Base, "db.xml");
+            File.WriteAllText(db, "<files count=");
             Assert.Empty(XMLDB.Docs(null));
             Assert.Equal(0, XMLDB.Count());
-            XMLDB.Add(new List<Doc> { Record("a", 1) });
-            Assert.Equal(1, XMLDB.Count());
+            XMLDB.Remove("a");
+            Assert.ThrowsAny<Exception>(() => XMLDB.Add(new List<Doc> { Record("a", 1) }));
+            Assert.Equal("<files count=", File.ReadAllText(db));
         }
     }
 }

@@ -12,18 +12,13 @@ namespace QUADEREX
     {
         static string filename = AppDomain.CurrentDomain.BaseDirectory + @"\config.xml";
 
+        /// <summary>
+        /// A file that cannot be loaded throws, so Set never saves over it.
+        /// </summary>
         private static XDocument OpenXml()
         {
             if (File.Exists(filename))
-            {
-                try
-                {
-                    return XDocument.Load(filename);
-                }
-                catch
-                {
-                }
-            }
+                return XDocument.Load(filename);
             return new XDocument(new XElement("config"));
         }
 
@@ -34,8 +29,15 @@ namespace QUADEREX
         {
             lock (filename)
             {
-                var item = OpenXml().Root.Elements("item").FirstOrDefault(o => (string)o.Attribute("key") == key);
-                return item == null ? "" : item.Value;
+                try
+                {
+                    var item = OpenXml().Root.Elements("item").FirstOrDefault(o => (string)o.Attribute("key") == key);
+                    return item == null ? "" : item.Value;
+                }
+                catch
+                {
+                    return "";
+                }
             }
         }
 
@@ -43,14 +45,14 @@ namespace QUADEREX
         {
             lock (filename)
             {
-                XDocument xdoc = OpenXml();
-                var item = xdoc.Root.Elements("item").FirstOrDefault(o => (string)o.Attribute("key") == key);
-                if (item == null)
-                    xdoc.Root.Add(new XElement("item", new XAttribute("key", key), value));
-                else
-                    item.Value = value;
                 try
                 {
+                    XDocument xdoc = OpenXml();
+                    var item = xdoc.Root.Elements("item").FirstOrDefault(o => (string)o.Attribute("key") == key);
+                    if (item == null)
+                        xdoc.Root.Add(new XElement("item", new XAttribute("key", key), value));
+                    else
+                        item.Value = value;
                     xdoc.Save(filename);
                 }
                 catch

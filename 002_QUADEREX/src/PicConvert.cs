@@ -101,7 +101,7 @@ namespace QUADEREX
                             _docs[i].State = LState.Loading;
                             _uclist.UpItem(_docs[i]);
                         }));
-                        // Any exception for one file is swallowed, and the loop moves on to the
+                        // An exception for one file marks it Err, and the loop moves on to the
                         // next file.
                         Uti.PicConvert(_docs[i]);
                         // This adds a fixed 500 ms per file, so ten files wait at least 5 seconds
@@ -110,8 +110,8 @@ namespace QUADEREX
                         // Ids are fresh Guids, so this filter yields just the current document's
                         // record.
                         XMLDB.Add(_docs.Where(v => v.Id == _docs[i].Id).Select(d => new Doc() { Filename = d.Save, Id = d.Id, DocType = d.DocType.ToString(), Dt = DateTime.Now }).ToList());
-                        // If Parent.Parent is not a frMain, the cast throws and the catch also
-                        // skips the list refresh below.
+                        // If Parent.Parent is not a frMain, the cast throws and the catch marks
+                        // the file Err.
                         if(_docs[i].State == 0)
                         Invoke(new Action(() =>
                         {
@@ -119,7 +119,11 @@ namespace QUADEREX
                         }));
                         Invoke(new Action(() => { _uclist.UpItem(_docs[i]); }));
                     }
-                    catch { } 
+                    catch
+                    {
+                        _docs[i].State = LState.Err;
+                        try { Invoke(new Action(() => { _uclist.UpItem(_docs[i]); })); } catch { }
+                    }
                 }              
                 _convCont.Minus();
                 // Invoke throws once the control's handle is gone, and that case is ignored here.

@@ -23,21 +23,15 @@ namespace QUADEREX
             if (File.Exists(filename))
             {
                 // Resets attributes to Normal so a hidden or read-only file can be loaded and
-                // saved.
+                // saved. A file that cannot be loaded throws to the caller and is left as it is.
                 ShowFile(filename);
-                try
-                {
-                    xdoc = XDocument.Load(filename);
-                    l = true;
-                }
-                catch
-                {
-                }
+                xdoc = XDocument.Load(filename);
+                l = true;
             }
             if (!l)
             {
-                // A missing or unreadable file is replaced by an empty root with count 0; if that
-                // save fails, the in-memory document is still returned.
+                // A missing file is replaced by an empty root with count 0; if that save fails,
+                // the in-memory document is still returned.
                 xdoc = new XDocument(new XElement("files", new XAttribute("count", "0")));
                 try
                 {
@@ -150,30 +144,27 @@ namespace QUADEREX
                 }
             }
         }
+        /// <summary>
+        /// A store that cannot be read or saved throws to the caller.
+        /// </summary>
         public static void Add(List<Doc> docs)
         {
             lock (filename)
             {
-                try
+                XDocument xdoc = OpenXml(filename);
+                foreach (Doc doc in docs)
                 {
-                    XDocument xdoc = OpenXml(filename);
-                    foreach (Doc doc in docs)
-                    {
-                        xdoc.Root.Add(new XElement("file", new object[]{new XAttribute("Id", doc.Id),
-                    new XAttribute("DocType", doc.DocType.ToString()),
-                    new XAttribute("DT", doc.Dt.ToString("yyyy/MM/dd HH:mm:ss")),
-                    new XText(doc.Filename)}));
-                    }
-                    // count is a running total of added entries; Remove and Clear never lower it.
-                    // Adding 3, clearing, then adding 2 leaves count 5 with two file elements.
-                    int count = Convert.ToInt32(xdoc.Root.Attribute("count").Value);
-                    xdoc.Root.Attribute("count").Value = (count + docs.Count).ToString();
-                    xdoc.Save(filename);
-                    HideFile(filename);
+                    xdoc.Root.Add(new XElement("file", new object[]{new XAttribute("Id", doc.Id),
+                new XAttribute("DocType", doc.DocType.ToString()),
+                new XAttribute("DT", doc.Dt.ToString("yyyy/MM/dd HH:mm:ss")),
+                new XText(doc.Filename)}));
                 }
-                catch
-                {
-                }
+                // count is a running total of added entries; Remove and Clear never lower it.
+                // Adding 3, clearing, then adding 2 leaves count 5 with two file elements.
+                int count = Convert.ToInt32(xdoc.Root.Attribute("count").Value);
+                xdoc.Root.Attribute("count").Value = (count + docs.Count).ToString();
+                xdoc.Save(filename);
+                HideFile(filename);
             }
         }
 
@@ -181,8 +172,12 @@ namespace QUADEREX
         public static List<Links> GetLinks()
         {
             string fl = AppDomain.CurrentDomain.BaseDirectory + @"\links.xml";
+            // The same lock as the store: OpenXml fills one shared document for both files.
+            lock (filename)
             {
-                XDocument xdoc = OpenXml(fl);
+                // An unreadable links file shows no links and is left as it is.
+                XDocument xdoc;
+                try { xdoc = OpenXml(fl); } catch { xdoc = new XDocument(new XElement("links")); }
                 // Missing src or parm become empty, but a missing url or id throws to the caller.
                 // After sorting, only the 14 lowest ids are kept.
                 var docs = xdoc.Root.Elements("link").Select(d => new Links
@@ -201,7 +196,7 @@ namespace QUADEREX
         public static void UpdateLinks(List<Links> links)
         {
             string fl = AppDomain.CurrentDomain.BaseDirectory + @"\links.xml";
-            lock (fl)
+            lock (filename)
             {
                 try
                 {
