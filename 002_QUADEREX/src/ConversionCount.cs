@@ -13,7 +13,8 @@ namespace QUADEREX
         private bool _exit;
         public void Add()
         {
-            lock (this)
+            // One lock for the static count, whichever instance is called.
+            lock (typeof(ConversionCount))
             {
                 count++;
                 // Listeners receive true while at least one conversion is still running.
@@ -22,10 +23,9 @@ namespace QUADEREX
         }
         public void Minus()
         {
-            if (count > 0)
+            lock (typeof(ConversionCount))
             {
-
-                lock (this)
+                if (count > 0)
                 {
                     count--;
                     OnChange(count > 0);
