@@ -60,7 +60,9 @@ namespace QUADEREX
             Graphics g = e.Graphics;
             Pen p = new Pen(Color.FromArgb(51, 102, 204));
             g.DrawRectangle(p, new Rectangle(new Point(0, 0), new Size(this.Width - 1, this.Height - 1)));
-            g.FillRectangle(new SolidBrush(Color.FromArgb(51, 102, 204)), new Rectangle(new Point(1, 1), new Size(this.Width - 2, 30)));
+            p.Dispose();
+            using (SolidBrush b = new SolidBrush(Color.FromArgb(51, 102, 204)))
+                g.FillRectangle(b, new Rectangle(new Point(1, 1), new Size(this.Width - 2, 30)));
             
 
             // Re-placed on every paint, 3 pixels from the right edge. With a 284-wide form and a
@@ -75,7 +77,9 @@ namespace QUADEREX
 
             // The caption starts at x = 25 when the 16-pixel icon at x = 8 is shown, and at x = 8
             // otherwise.
-            g.DrawString(this.Text, new Font("宋体", 9f), new SolidBrush(this.ForeColor),
+            using (Font font = new Font("宋体", 9f))
+            using (SolidBrush brush = new SolidBrush(this.ForeColor))
+                g.DrawString(this.Text, font, brush,
                                                 (float)(ShowIcon ? 25 : 8), (float)(9));
         }
 

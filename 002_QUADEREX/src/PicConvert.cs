@@ -48,6 +48,8 @@ namespace QUADEREX
                 btnContinue.Visible = true;
                 btnContinue.SetBackImg(3, false);
                 btnStart.Visible = false;  
+                // No files may be dropped into the list while the worker goes through it.
+                this.pmain.AllowDrop = false;
                 // The button's Tag carries the chosen format, which Convert casts to ImgExt.
                 Convert(b.Tag);
             };
@@ -145,6 +147,7 @@ namespace QUADEREX
             myPen.DashStyle = DashStyle.Custom;
             myPen.DashPattern = new float[] { 2, 2 };
             g.DrawLine(myPen, 0, pmain.Height - 1, this.Width, pmain.Height - 1);
+            myPen.Dispose();
         }
 
         private void btnContinue_Click(object sender, EventArgs e)
@@ -209,12 +212,12 @@ namespace QUADEREX
             {
                 Bitmap icon = null;
                 try {
-                    FileStream fs1 = new FileStream(n, FileMode.Open, FileAccess.Read);
                     // GDI+ needs the source stream for the image's whole lifetime, so it is copied
                     // into a new Bitmap before the stream is closed. An unreadable file keeps a
                     // null icon but is still added.
-                    icon = new Bitmap(Image.FromStream(fs1));
-                    fs1.Close();// 关闭流
+                    using (FileStream fs1 = new FileStream(n, FileMode.Open, FileAccess.Read))// 关闭流
+                    using (Image img = Image.FromStream(fs1))
+                        icon = new Bitmap(img);
                 }
                 catch { }
                 // The save folder is taken now, so picking a new folder later leaves files already

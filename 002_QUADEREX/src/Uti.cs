@@ -32,8 +32,9 @@ namespace QUADEREX
             {
                 Bitmap bm;
                 using (FileStream fs = new FileStream(doc.Filename, FileMode.Open, FileAccess.Read))
+                using (Image img = Image.FromStream(fs))
                 {
-                    bm = new Bitmap(Image.FromStream(fs));
+                    bm = new Bitmap(img);
                 }
                 ImageFormat format = doc.ImgExt == ImgExt.Bmp ? ImageFormat.Bmp : doc.ImgExt == ImgExt.Gif ? ImageFormat.Gif : ImageFormat.Jpeg;
                 Directory.CreateDirectory(doc.Save);

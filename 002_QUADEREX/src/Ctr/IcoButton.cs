@@ -178,9 +178,12 @@ namespace QUADEREX.Ctr
                 {
                     x = _icoMarginLeft;
                 }
-                StringFormat sf = new StringFormat();
-                sf.LineAlignment = StringAlignment.Center;
-                g.DrawString(_strText, this.Font, new SolidBrush(this.ForeColor), new RectangleF(x, 0, this.Width - x, this.Height), sf);
+                using (StringFormat sf = new StringFormat())
+                using (SolidBrush brush = new SolidBrush(this.ForeColor))
+                {
+                    sf.LineAlignment = StringAlignment.Center;
+                    g.DrawString(_strText, this.Font, brush, new RectangleF(x, 0, this.Width - x, this.Height), sf);
+                }
             }
         }
 

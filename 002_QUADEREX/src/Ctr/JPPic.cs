@@ -21,11 +21,11 @@ namespace QUADEREX.Ctr {
             _path = path;
             Bitmap bm = null;
             try {
-                System.IO.FileStream fs = new System.IO.FileStream(path, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                 // The decoded image is copied into a new Bitmap so the stream can be closed. GDI+
                 // needs the source stream open for the life of an Image made from it.
-                bm = new Bitmap(Image.FromStream(fs));
-                fs.Close();
+                using (System.IO.FileStream fs = new System.IO.FileStream(path, System.IO.FileMode.Open, System.IO.FileAccess.Read))
+                using (Image img = Image.FromStream(fs))
+                    bm = new Bitmap(img);
             } catch { }
             Pic.BackgroundImage = bm;
         }
@@ -46,9 +46,9 @@ namespace QUADEREX.Ctr {
                 _path = value;
                 Bitmap bm = null;
                 try {
-                    System.IO.FileStream fs = new System.IO.FileStream(_path, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-                    bm = new Bitmap(Image.FromStream(fs));
-                    fs.Close();
+                    using (System.IO.FileStream fs = new System.IO.FileStream(_path, System.IO.FileMode.Open, System.IO.FileAccess.Read))
+                    using (Image img = Image.FromStream(fs))
+                        bm = new Bitmap(img);
                 } catch { }
                 Pic.BackgroundImage = bm;
                 // Repaints the child PictureBox too.

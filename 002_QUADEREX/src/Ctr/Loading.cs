@@ -72,19 +72,22 @@ namespace QUADEREX.Ctr {
             g.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.HighQuality;
             if (_state == LState.Suc) {
                 // Centred vertically at the left edge.
-                g.DrawImage(Properties.Resources.Success, new Point(0, (Height - Properties.Resources.Success.Height) / 2));
+                using (Bitmap suc = Properties.Resources.Success)
+                    g.DrawImage(suc, new Point(0, (Height - suc.Height) / 2));
                 return;
             }
             if (_state == LState.Err) {
                 // The message is aligned to the bottom edge starting at x = 1. An empty message
                 // shows only the icon.
                 SizeF size = g.MeasureString(_errmsg, this.Font);
-                g.DrawString(_errmsg, this.Font, new SolidBrush(this.ForeColor), 1, this.Height - size.Height);
+                using (SolidBrush brush = new SolidBrush(this.ForeColor))
+                    g.DrawString(_errmsg, this.Font, brush, 1, this.Height - size.Height);
                 return;
             }
             // Applies to None and any state other than Suc or Err.
             SizeF sf = g.MeasureString("-", this.Font);
-            g.DrawString("-", this.Font, new SolidBrush(Color.FromArgb(204,204,204)), 2, (this.Height - sf.Height) / 2);
+            using (SolidBrush brush = new SolidBrush(Color.FromArgb(204,204,204)))
+                g.DrawString("-", this.Font, brush, 2, (this.Height - sf.Height) / 2);
             
         }
     }

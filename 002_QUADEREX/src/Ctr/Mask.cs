@@ -151,6 +151,8 @@ namespace QUADEREX.Ctr {
             float width = size.Width;
             float height = this.Size.Height;
             e.Graphics.FillRectangle(sbrush, 0.0f, 0.0f, width, height);
+            pen.Dispose();
+            sbrush.Dispose();
 
         }
 

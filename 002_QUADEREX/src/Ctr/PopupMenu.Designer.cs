@@ -228,6 +228,7 @@ namespace QUADEREX.Ctr
             g.DrawLine(pen, 0, 0, 0, Height);
             g.DrawLine(pen, 0, Height - 1, Width - 1, Height - 1);
             g.DrawLine(pen, Width - 1, 0, Width - 1, Height);
+            pen.Dispose();
         }
 
         private IcoButton btnFeedback;
@@ -238,7 +239,10 @@ namespace QUADEREX.Ctr
             {
                 Process.Start(AppDomain.CurrentDomain.BaseDirectory + @"\Feedback.exe");
             }
-            catch { }
+            catch
+            {
+                Uti.ShowErrTip();
+            }
         }
 
         private IcoButton btnSetJP;

@@ -43,7 +43,8 @@ namespace QUADEREX.Ctr
             Graphics g = e.Graphics;
 
             //根据要求，绘制界面
-            g.DrawLine(new Pen(Color.FromArgb(204, 204, 204), 1f), 0, 51, this.Width, 51);
+            using (Pen p = new Pen(Color.FromArgb(204, 204, 204), 1f))
+                g.DrawLine(p, 0, 51, this.Width, 51);
         }
 
         /// <summary>
@@ -65,8 +66,10 @@ namespace QUADEREX.Ctr
         /// </summary>
         public void ShowData()
         {
-            // Items must be set before this call; the old rows are dropped so each call rebuilds
+            // Items must be set before this call; the old rows are disposed so each call rebuilds
             // the list from scratch.
+            while (this.pCont.Controls.Count > 0)
+                this.pCont.Controls[0].Dispose();
             this.pCont.Controls.Clear();
 
             for (int i = 0; i < this._items.Count; i++)

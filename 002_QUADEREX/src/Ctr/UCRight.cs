@@ -23,11 +23,11 @@ namespace QUADEREX.Ctr
             
             // Grey-then-white pairs offset by one pixel draw the left border and, at y 256, the
             // divider above the list heading.
-            g.DrawLine(new Pen(new SolidBrush(Color.FromArgb(213, 213, 213)),1), new Point(1,0), new Point(1, this.Height));
-            g.DrawLine(new Pen(new SolidBrush(Color.FromArgb(255,255,255)),1), new Point(2, 0), new Point(2, this.Height));
+            using (Pen p = new Pen(Color.FromArgb(213, 213, 213), 1)) g.DrawLine(p, new Point(1,0), new Point(1, this.Height));
+            using (Pen p = new Pen(Color.FromArgb(255,255,255), 1)) g.DrawLine(p, new Point(2, 0), new Point(2, this.Height));
 
-            g.DrawLine(new Pen(new SolidBrush(Color.FromArgb(237, 237, 237)), 1), new Point(1, 256), new Point(this.Width, 256));
-            g.DrawLine(new Pen(new SolidBrush(Color.FromArgb(255, 255, 255)), 1), new Point(2, 257), new Point(this.Width, 257));
+            using (Pen p = new Pen(Color.FromArgb(237, 237, 237), 1)) g.DrawLine(p, new Point(1, 256), new Point(this.Width, 256));
+            using (Pen p = new Pen(Color.FromArgb(255, 255, 255), 1)) g.DrawLine(p, new Point(2, 257), new Point(this.Width, 257));
         }
 
     
@@ -108,7 +108,7 @@ namespace QUADEREX.Ctr
                         };
                         lb.MouseLeave += (s, o) =>
                         {
-                            lb.ForeColor = Color.FromArgb(52, 52, 52);
+                            lb.ForeColor = Color.FromArgb(60, 60, 60);
                         };
                         lb.Cursor = Cursors.Hand;
                         this.Controls.Add(lb);
@@ -137,10 +137,10 @@ namespace QUADEREX.Ctr
         {
             try
             {
-                FileStream fs = new FileStream(fn, FileMode.Open);
-                Bitmap bmp = new Bitmap(fs);
-                fs.Close();
-                return bmp;
+                // The picture is copied, since a Bitmap needs its source stream for its lifetime.
+                using (FileStream fs = new FileStream(fn, FileMode.Open, FileAccess.Read))
+                using (Bitmap bmp = new Bitmap(fs))
+                    return new Bitmap(bmp);
             }
             catch
             {

@@ -20,6 +20,9 @@ namespace QUADEREX.Ctr
         /// </summary>
         public void UpdateList()
         {
+            // The old rows are disposed, not only detached, so their handles are freed.
+            while (this.Controls.Count > 0)
+                this.Controls[0].Dispose();
             this.Controls.Clear();
             List<Doc> l = XMLDB.Docs(6);
             int i = 0;

@@ -75,6 +75,7 @@ namespace QUADEREX.Ctr
             p.DashStyle = System.Drawing.Drawing2D.DashStyle.Custom;
             p.DashPattern = new float[] { 2, 2 };
             g.DrawLine(p, new Point(0, Height - 1), new Point(Width, Height - 1));
+            p.Dispose();
         }
 
         /// <summary>

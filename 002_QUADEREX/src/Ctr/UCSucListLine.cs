@@ -30,13 +30,13 @@ namespace QUADEREX.Ctr
             InitializeComponent();
 
             f = new FileInfo(doc.Filename);
-            // FileInfo.Length throws when the file is gone. Because it runs first, both labels
-            // then keep their designer text ("-" and "lbName").
+            // FileInfo.Length throws when the file is gone, and the size label then keeps its
+            // designer text ("-").
             try
             {
+                this.lbName.Text = f.Name;
                 // Integer division truncates, so 1500 bytes shows "1K" and 900 bytes shows "0K".
                 this.lbSize.Text = (f.Length / 1024).ToString() + "K";
-                this.lbName.Text = f.Name;
             }
             catch
             {
@@ -99,6 +99,7 @@ namespace QUADEREX.Ctr
 
             // Dashed 2-on, 2-off separator on the last pixel row inside the row's bounds.
             g.DrawLine(p, new Point(0, this.Height - 1), new Point(this.Width, this.Height-1));
+            p.Dispose();
            
         }
 
