@@ -4,8 +4,8 @@
 # UPDATE_PORT (default 8731) and LATEST_VERSION (default 2) set the update stand-in.
 set -e
 here=$(cd "$(dirname "$0")" && pwd)
-out="$here/002_QUADEREX/src/bin/Release/net48"
-dotnet build "$here/002_QUADEREX/src/QUADEREX.csproj" -c Release -nologo -v q
+out="$here/QUADEREX/bin/Release/net48"
+dotnet build "$here/QUADEREX/QUADEREX.csproj" -c Release -nologo -v q
 cp "$here/stubs/Update.exe" "$here/stubs/Feedback.exe" "$out/"
 port=${UPDATE_PORT:-8731}
 python3 "$here/stubs/update_server.py" "$port" "${LATEST_VERSION:-2}" &
