@@ -24,14 +24,14 @@ namespace QUADEREX
             set { _docs = value; }
         }
         private UCList _uclist;
-        private ConversionCount _convCont;
-        public PicConvert(ConversionCount convCont)
+        private ConversionCount _convCount;
+        public PicConvert(ConversionCount convCount)
         {
             this.SetStyle(ControlStyles.UserPaint, true);
             this.SetStyle(ControlStyles.AllPaintingInWmPaint, true);
             this.SetStyle(ControlStyles.DoubleBuffer, true);
             this.SetStyle(ControlStyles.ResizeRedraw, false); 
-            _convCont = convCont;
+            _convCount = convCount;
             InitializeComponent();
         }
 
@@ -40,7 +40,7 @@ namespace QUADEREX
             var path = Config.Get("PicSavePath");
             // This default folder is not written to Config until the user picks one.
             txtSavePath.Text = string.IsNullOrEmpty(path) ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\torsabex": path;
-            picMask1.btnStrat.Click += (s, ee) =>
+            picMask1.btnStart.Click += (s, ee) =>
             {
                 var b = (ImgButton)s;
                 picMask1.Visible = false;
@@ -86,7 +86,7 @@ namespace QUADEREX
         { 
             new Thread(() =>
             {
-                _convCont.Add();
+                _convCount.Add();
                 // Reverse works in place, so files run in the opposite order to how they were
                 // added, and every run flips the stored order again.
                 _docs.Reverse();
@@ -127,7 +127,7 @@ namespace QUADEREX
                         try { Invoke(new Action(() => { _uclist.UpItem(_docs[i]); })); } catch { }
                     }
                 }              
-                _convCont.Minus();
+                _convCount.Minus();
                 // Invoke throws once the control's handle is gone, and that case is ignored here.
                 try
                 {

@@ -28,7 +28,7 @@ namespace QUADEREX
         private static Mutex mutex;
 
         [STAThread]
-        static void Main(string[] agrs)
+        static void Main(string[] args)
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
@@ -42,20 +42,20 @@ namespace QUADEREX
                 frMain f = new frMain();
 
                 // "autorun" starts the form hidden and off the taskbar.
-                if (agrs.Length > 0 && agrs[0] == "autorun")
+                if (args.Length > 0 && args[0] == "autorun")
                 {
                     f.WindowState = FormWindowState.Minimized;
                     f.Hide();
                     f.ShowInTaskbar = false;
                 }
-                else if (agrs.Length > 0)
+                else if (args.Length > 0)
                 {
-                    if (Uti.FileCheck(agrs[0], new[] { ".pdf" }))
+                    if (Uti.FileCheck(args[0], new[] { ".pdf" }))
                     {
                         f.WindowState = FormWindowState.Normal;
                         f.Show();
                         f.ShowInTaskbar = true;
-                        f.RightMenuKeyPDF(agrs[0]);
+                        f.RightMenuKeyPDF(args[0]);
                     }
                 }
                 Application.Run(f);
@@ -71,15 +71,15 @@ namespace QUADEREX
                     // 1 restores a minimized window.
                     ShowWindowAsync(tohand, state);
                     SetForegroundWindow(tohand);
-                    if (agrs.Length > 0)
+                    if (args.Length > 0)
                     {
-                        if (Uti.FileCheck(agrs[0], new[] { ".pdf" }))
+                        if (Uti.FileCheck(args[0], new[] { ".pdf" }))
                         {
-                            Byte[] sarr = System.Text.Encoding.Default.GetBytes(agrs[0]);
+                            Byte[] sarr = System.Text.Encoding.Default.GetBytes(args[0]);
                             Int32 len = sarr.Length;
                             COPYDATASTRUCT cds;
                             cds.dwData = (IntPtr)100;
-                            cds.lpData = agrs[0];
+                            cds.lpData = args[0];
                             // Count the terminating null that LPStr marshaling appends, in the
                             // same ANSI bytes as Encoding.Default; "a.pdf" gives 5 bytes, so
                             // cbData is 6.

@@ -52,12 +52,12 @@ namespace QUADEREX.Tests
         public void MaskChoiceEnablesStartWithTheFormat()
         {
             var mask = new Mask();
-            Assert.False(mask.btnStrat.Enabled);
+            Assert.False(mask.btnStart.Enabled);
             UI.Click(mask.Controls.Find("btnGif", true).Single());
-            Assert.True(mask.btnStrat.Enabled);
-            Assert.Equal(ImgExt.Gif, mask.btnStrat.Tag);
+            Assert.True(mask.btnStart.Enabled);
+            Assert.Equal(ImgExt.Gif, mask.btnStart.Tag);
             UI.Click(mask.Controls.Find("btnJpg", true).Single());
-            Assert.Equal(ImgExt.Jpg, mask.btnStrat.Tag);
+            Assert.Equal(ImgExt.Jpg, mask.btnStart.Tag);
         }
 
         [Fact]

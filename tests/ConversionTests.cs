@@ -26,7 +26,7 @@ namespace QUADEREX.Tests
             Mask mask = UI.Field<Mask>(page, "picMask1");
             Assert.True(mask.Visible);
             UI.Click(mask.Controls.Find(formatButton, true).Single());
-            UI.Click(mask.btnStrat);
+            UI.Click(mask.btnStart);
             UI.Pump(() => page.btnContinue.Enabled);
         }
 
@@ -57,7 +57,7 @@ namespace QUADEREX.Tests
                 UI.Click(page.btnStart);
                 Mask mask = UI.Field<Mask>(page, "picMask1");
                 UI.Click(mask.Controls.Find("btnBmp", true).Single());
-                UI.Click(mask.btnStrat);
+                UI.Click(mask.btnStart);
                 // The tray shows icon1 (orange placeholder) while the worker runs, icon (blue) after.
                 UI.Pump(() => States(page).Contains(LState.Loading));
                 Assert.Equal(0xF0AD4E, TrayColor(f));

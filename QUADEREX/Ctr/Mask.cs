@@ -17,7 +17,7 @@ namespace QUADEREX.Ctr {
         private ImgButton jpg;
         private ImgButton bmp;
         private ImgButton gif;
-        public ImgButton btnStrat;
+        public ImgButton btnStart;
 
         public Mask() : this(125) { }
 
@@ -53,7 +53,7 @@ namespace QUADEREX.Ctr {
 
             #region jpg
             jpg = new ImgButton();
-            // Tag holds the format. A click copies it to btnStrat.Tag, where the chosen format is
+            // Tag holds the format. A click copies it to btnStart.Tag, where the chosen format is
             // read after Start.
             jpg.Tag = ImgExt.Jpg;
             jpg.Name = "btnJpg";
@@ -89,16 +89,16 @@ namespace QUADEREX.Ctr {
             pa.Controls.Add(gif);
             #endregion
             #region btnStart
-            btnStrat = new ImgButton();
-            btnStrat.BGImage = Properties.Resources.btnStart;
-            btnStrat.Spacing = 6;
-            btnStrat.Size = new Size(131, 37);
-            btnStrat.Location = new Point(135, 160);
+            btnStart = new ImgButton();
+            btnStart.BGImage = Properties.Resources.btnStart;
+            btnStart.Spacing = 6;
+            btnStart.Size = new Size(131, 37);
+            btnStart.Location = new Point(135, 160);
             // Frame 3 stands for disabled. changebg is false, so hover cannot replace it until a
             // format is chosen.
-            btnStrat.SetBackImg(3);
-            btnStrat.Enabled = false;
-            pa.Controls.Add(btnStrat);
+            btnStart.SetBackImg(3);
+            btnStart.Enabled = false;
+            pa.Controls.Add(btnStart);
             #endregion
         }
 
@@ -119,11 +119,11 @@ namespace QUADEREX.Ctr {
             }
 
             btn.SetBackImg(2);
-            btnStrat.Enabled = true;
-            btnStrat.Tag = btn.Tag;
+            btnStart.Enabled = true;
+            btnStart.Tag = btn.Tag;
             // changebg stays false here, so the Start button keeps frame 0 and no longer changes
             // on hover or press.
-            btnStrat.SetBackImg(0);
+            btnStart.SetBackImg(0);
         }
 
         protected override void Dispose(bool disposing) {

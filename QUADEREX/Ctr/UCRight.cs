@@ -14,7 +14,7 @@ namespace QUADEREX.Ctr
             InitializeComponent();
             // Link tiles and labels are built only once, here, after the designer controls exist;
             // later changes to the link data are not shown.
-            dh();
+            LoadLinks();
         }
 
         private void UCRight_Paint(object sender, PaintEventArgs e)
@@ -35,7 +35,7 @@ namespace QUADEREX.Ctr
         /// The first six links become picture tiles in a three-column grid and the rest become text
         /// labels in a four-column grid. A link that throws while building is skipped.
         /// </summary>
-        void dh()
+        void LoadLinks()
         {
             List<Links> l = XMLDB.GetLinks();
             for (int i = 0; i < l.Count; i++)

@@ -30,11 +30,11 @@ namespace QUADEREX.Ctr
         {
             this.lbName = new System.Windows.Forms.Label();
             this.picdel = new System.Windows.Forms.PictureBox();
-            this.piddir = new System.Windows.Forms.PictureBox();
+            this.picdir = new System.Windows.Forms.PictureBox();
             this.picico = new System.Windows.Forms.PictureBox();
             this.lbSize = new System.Windows.Forms.Label();
             ((System.ComponentModel.ISupportInitialize)(this.picdel)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.piddir)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picdir)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.picico)).BeginInit();
             this.SuspendLayout();
             // 
@@ -60,18 +60,18 @@ namespace QUADEREX.Ctr
             this.picdel.TabIndex = 15;
             this.picdel.TabStop = false;
             // 
-            // piddir
+            // picdir
             // 
-            this.piddir.BackColor = System.Drawing.Color.Transparent;
-            this.piddir.BackgroundImage = global::QUADEREX.Properties.Resources.Dir;
-            this.piddir.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
-            this.piddir.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.piddir.Location = new System.Drawing.Point(275, 3);
-            this.piddir.Name = "piddir";
-            this.piddir.Size = new System.Drawing.Size(25, 26);
-            this.piddir.TabIndex = 14;
-            this.piddir.TabStop = false;
-            this.piddir.Click += new System.EventHandler(this.piddir_Click);
+            this.picdir.BackColor = System.Drawing.Color.Transparent;
+            this.picdir.BackgroundImage = global::QUADEREX.Properties.Resources.Dir;
+            this.picdir.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
+            this.picdir.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.picdir.Location = new System.Drawing.Point(275, 3);
+            this.picdir.Name = "picdir";
+            this.picdir.Size = new System.Drawing.Size(25, 26);
+            this.picdir.TabIndex = 14;
+            this.picdir.TabStop = false;
+            this.picdir.Click += new System.EventHandler(this.picdir_Click);
             // 
             // picico
             // 
@@ -98,7 +98,7 @@ namespace QUADEREX.Ctr
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.lbSize);
             this.Controls.Add(this.picdel);
-            this.Controls.Add(this.piddir);
+            this.Controls.Add(this.picdir);
             this.Controls.Add(this.lbName);
             this.Controls.Add(this.picico);
             this.Margin = new System.Windows.Forms.Padding(0);
@@ -108,7 +108,7 @@ namespace QUADEREX.Ctr
             this.MouseEnter += new System.EventHandler(this.UCRlistLine_MouseEnter);
             this.MouseLeave += new System.EventHandler(this.UCRlistLine_MouseLeave);
             ((System.ComponentModel.ISupportInitialize)(this.picdel)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.piddir)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picdir)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.picico)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -45,9 +45,9 @@ namespace QUADEREX.Ctr
                     {
                         picdel.BackgroundImage = Properties.Resources.del2;
                     }
-                    else if (c.Name == "piddir")
+                    else if (c.Name == "picdir")
                     {
-                        piddir.BackgroundImage = Properties.Resources.dir2;
+                        picdir.BackgroundImage = Properties.Resources.dir2;
                     }
                 };
                 c.MouseLeave += (ss, ee) =>
@@ -57,9 +57,9 @@ namespace QUADEREX.Ctr
                     {
                         picdel.BackgroundImage = Properties.Resources.del;
                     }
-                    else if (c.Name == "piddir")
+                    else if (c.Name == "picdir")
                     {
-                        piddir.BackgroundImage = Properties.Resources.Dir;
+                        picdir.BackgroundImage = Properties.Resources.Dir;
                     }
                 };
             }
@@ -82,7 +82,7 @@ namespace QUADEREX.Ctr
         /// If the file is gone, this opens its folder when that still exists, otherwise it shows
         /// the error tip. When the file exists, Explorer opens with it selected.
         /// </summary>
-        private void piddir_Click(object sender, EventArgs e)
+        private void picdir_Click(object sender, EventArgs e)
         {
             if (!File.Exists(f.FullName))
             {
@@ -110,7 +110,7 @@ namespace QUADEREX.Ctr
         public PictureBox picdel;
         Label lbName;
         PictureBox picico;
-        PictureBox piddir;
+        PictureBox picdir;
        
         Label lbSize;
        

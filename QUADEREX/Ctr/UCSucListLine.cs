@@ -18,7 +18,7 @@ namespace QUADEREX.Ctr
         private FileInfo f;
 
         private IContainer components;
-        private PictureBox piddir;
+        private PictureBox picdir;
         private Label lbOpen;
         private Label lbSize;
         private Label lbName;
@@ -58,32 +58,32 @@ namespace QUADEREX.Ctr
             UCSucListLine th = this;
             // The row's own MouseEnter does not fire while the pointer is over a child, so each
             // child also highlights the whole row.
-            foreach (Control control2 in base.Controls)
+            foreach (Control control in base.Controls)
             {
-                control2.MouseEnter += delegate(object ss, EventArgs ee)
+                control.MouseEnter += delegate(object ss, EventArgs ee)
                 {
                     th.BackColor = Color.FromArgb(240, 247, 253);
-                    // These match the designer Name strings, so renaming picdel or piddir stops
+                    // These match the designer Name strings, so renaming picdel or picdir stops
                     // the hover image swap.
-                    if (control2.Name == "picdel")
+                    if (control.Name == "picdel")
                     {
                         picdel.BackgroundImage = QUADEREX.Properties.Resources.del2;
                     }
-                    else if (control2.Name == "piddir")
+                    else if (control.Name == "picdir")
                     {
-                        piddir.BackgroundImage = QUADEREX.Properties.Resources.dir2;
+                        picdir.BackgroundImage = QUADEREX.Properties.Resources.dir2;
                     }
                 };
-                control2.MouseLeave += delegate(object ss, EventArgs ee)
+                control.MouseLeave += delegate(object ss, EventArgs ee)
                 {
                     th.BackColor = Color.FromArgb(0xff, 0xff, 0xff);
-                    if (control2.Name == "picdel")
+                    if (control.Name == "picdel")
                     {
                         picdel.BackgroundImage = QUADEREX.Properties.Resources.del;
                     }
-                    else if (control2.Name == "piddir")
+                    else if (control.Name == "picdir")
                     {
-                        piddir.BackgroundImage = QUADEREX.Properties.Resources.Dir;
+                        picdir.BackgroundImage = QUADEREX.Properties.Resources.Dir;
                     }
                 };
             }
@@ -127,7 +127,7 @@ namespace QUADEREX.Ctr
             }
         }
 
-        private void piddir_Click(object sender, EventArgs e)
+        private void picdir_Click(object sender, EventArgs e)
         {
             // An existing file is selected in Explorer. Otherwise its folder is opened if that
             // still exists, and failing both an error tip is shown.
@@ -168,10 +168,10 @@ namespace QUADEREX.Ctr
             this.lbSize = new Label();
             this.lbName = new Label();
             this.picdel = new PictureBox();
-            this.piddir = new PictureBox();
+            this.picdir = new PictureBox();
             this.picico = new PictureBox();
             ((System.ComponentModel.ISupportInitialize)(this.picdel)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.piddir)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picdir)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.picico)).BeginInit();
             base.SuspendLayout();
             this.lbOpen.AutoSize = true;
@@ -207,16 +207,16 @@ namespace QUADEREX.Ctr
             this.picdel.Size = new Size(0x1a, 0x1a);
             this.picdel.TabIndex = 13;
             this.picdel.TabStop = false;
-            this.piddir.BackColor = Color.Transparent;
-            this.piddir.BackgroundImage = QUADEREX.Properties.Resources.Dir;
-            this.piddir.BackgroundImageLayout = ImageLayout.Center;
-            this.piddir.Cursor = Cursors.Hand;
-            this.piddir.Location = new Point(0x228, 8);
-            this.piddir.Name = "piddir";
-            this.piddir.Size = new Size(0x19, 0x1a);
-            this.piddir.TabIndex = 12;
-            this.piddir.TabStop = false;
-            this.piddir.Click += new EventHandler(this.piddir_Click);
+            this.picdir.BackColor = Color.Transparent;
+            this.picdir.BackgroundImage = QUADEREX.Properties.Resources.Dir;
+            this.picdir.BackgroundImageLayout = ImageLayout.Center;
+            this.picdir.Cursor = Cursors.Hand;
+            this.picdir.Location = new Point(0x228, 8);
+            this.picdir.Name = "picdir";
+            this.picdir.Size = new Size(0x19, 0x1a);
+            this.picdir.TabIndex = 12;
+            this.picdir.TabStop = false;
+            this.picdir.Click += new EventHandler(this.picdir_Click);
             this.picico.BackgroundImageLayout = ImageLayout.Center;
             this.picico.Location = new Point(30, 8);
             this.picico.Name = "picico";
@@ -227,7 +227,7 @@ namespace QUADEREX.Ctr
             base.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = Color.Transparent;
             base.Controls.Add(this.picdel);
-            base.Controls.Add(this.piddir);
+            base.Controls.Add(this.picdir);
             base.Controls.Add(this.lbOpen);
             base.Controls.Add(this.lbSize);
             base.Controls.Add(this.lbName);
@@ -239,7 +239,7 @@ namespace QUADEREX.Ctr
             base.MouseEnter += new EventHandler(this.UCSucListLine_MouseEnter);
             base.MouseLeave += new EventHandler(this.UCSucListLine_MouseLeave);
             ((System.ComponentModel.ISupportInitialize)(this.picdel)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.piddir)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picdir)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.picico)).EndInit();
             base.ResumeLayout(false);
             base.PerformLayout();

@@ -162,16 +162,16 @@ namespace QUADEREX.Ctr
         private IcoButton btnUpdate;
 
         public delegate void HideHandler();
-        HideHandler OnHideEvento;
+        HideHandler _onHide;
         public event HideHandler OnHide
         {
-            add { OnHideEvento += value; }
-            remove { OnHideEvento -= value; }
+            add { _onHide += value; }
+            remove { _onHide -= value; }
         }
 
         private void btnUpdate_Click(object sender, EventArgs e)
         {
-            this.OnHideEvento();
+            this._onHide();
 
             new Thread(() =>
             {
