@@ -1,7 +1,7 @@
 namespace QUADEREX
 {
     /// <summary>
-    /// 处理状态. Suc must stay 0: PicConvert tests State == 0 for success.
+    /// 处理状态
     /// </summary>
     public enum LState
     {

@@ -80,7 +80,7 @@ namespace QUADEREX
             using (Font font = new Font("宋体", 9f))
             using (SolidBrush brush = new SolidBrush(this.ForeColor))
                 g.DrawString(this.Text, font, brush,
-                                                (float)(ShowIcon ? 25 : 8), (float)(9));
+                                                ShowIcon ? 25 : 8, 9);
         }
 
         private void FormBase_MouseMove(object sender, MouseEventArgs e)

@@ -114,7 +114,7 @@ namespace QUADEREX
                         XMLDB.Add(_docs.Where(v => v.Id == _docs[i].Id).Select(d => new Doc() { Filename = d.Save, Id = d.Id, DocType = d.DocType.ToString(), Dt = DateTime.Now }).ToList());
                         // If Parent.Parent is not a frMain, the cast throws and the catch marks
                         // the file Err.
-                        if(_docs[i].State == 0)
+                        if(_docs[i].State == LState.Suc)
                         Invoke(new Action(() =>
                         {
                             ((frMain)(Parent.Parent)).UpdateWin(_docs[i].Save, true);
@@ -165,7 +165,6 @@ namespace QUADEREX
         {
             var exf = new[] { ".png", ".jpg", ".jpeg", ".bmp", ".gif" };
             var ar = new List<string>();            
-            ((Array)e.Data.GetData(DataFormats.FileDrop)).GetValue(0).ToString();
             foreach (var f in ((Array)e.Data.GetData(DataFormats.FileDrop)))
             { 
                 // The extension is lower-cased, so ".JPG" matches. Other files are dropped, and if

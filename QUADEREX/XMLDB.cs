@@ -133,7 +133,7 @@ namespace QUADEREX
                     XDocument xdoc = OpenXml(filename);
                     // ToList snapshots the elements so removing them does not alter the sequence
                     // being iterated.
-                    var docs = xdoc.Root.Elements("file").Select(d => d).ToList();
+                    var docs = xdoc.Root.Elements("file").ToList();
                     foreach (var d in docs)
                         d.Remove();
                     xdoc.Save(filename);

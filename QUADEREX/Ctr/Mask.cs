@@ -147,10 +147,7 @@ namespace QUADEREX.Ctr {
                 sbrush = new SolidBrush(this.BackColor);
             }
             base.OnPaint(e);
-            Size size = this.Size;
-            float width = size.Width;
-            float height = this.Size.Height;
-            e.Graphics.FillRectangle(sbrush, 0.0f, 0.0f, width, height);
+            e.Graphics.FillRectangle(sbrush, 0.0f, 0.0f, this.Width, this.Height);
             pen.Dispose();
             sbrush.Dispose();
 

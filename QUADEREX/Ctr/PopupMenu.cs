@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Threading;
-using Convert = System.Convert;
 
 namespace QUADEREX.Ctr
 {
@@ -183,7 +182,7 @@ namespace QUADEREX.Ctr
                     string configVersion = Config.Get("ver").Replace(".", "");
                     if(string.IsNullOrEmpty(configVersion))
                         configVersion = "2";
-                    double version = (double)Convert.ToDouble(configVersion.ToString());
+                    double version = Convert.ToDouble(configVersion);
 
                     Config.Set("update", DateTime.Now.ToString());
                     if (!s.Check(version))

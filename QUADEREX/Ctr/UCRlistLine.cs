@@ -32,7 +32,6 @@ namespace QUADEREX.Ctr
             }
             Tag = doc.Id;
 
-            UCRlistLine ull = this;
             // Hover handlers go on every child, because moving onto a child raises MouseLeave on
             // the row itself. Only controls present at this point get them. Icon swaps are picked
             // by control name.
@@ -40,7 +39,7 @@ namespace QUADEREX.Ctr
             {
                 c.MouseEnter += (ss, ee) =>
                 {
-                    ull.BackColor = Color.FromArgb(240, 247, 253);
+                    BackColor = Color.FromArgb(240, 247, 253);
                     if (c.Name == "picdel")
                     {
                         picdel.BackgroundImage = Properties.Resources.del2;
@@ -52,7 +51,7 @@ namespace QUADEREX.Ctr
                 };
                 c.MouseLeave += (ss, ee) =>
                 {
-                    ull.BackColor = Color.FromArgb(250, 250, 250);
+                    BackColor = Color.FromArgb(250, 250, 250);
                     if (c.Name == "picdel")
                     {
                         picdel.BackgroundImage = Properties.Resources.del;

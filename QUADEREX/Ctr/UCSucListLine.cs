@@ -55,14 +55,13 @@ namespace QUADEREX.Ctr
                     break;
             }
             this.Tag = doc.Id;
-            UCSucListLine th = this;
             // The row's own MouseEnter does not fire while the pointer is over a child, so each
             // child also highlights the whole row.
             foreach (Control control in base.Controls)
             {
                 control.MouseEnter += delegate(object ss, EventArgs ee)
                 {
-                    th.BackColor = Color.FromArgb(240, 247, 253);
+                    this.BackColor = Color.FromArgb(240, 247, 253);
                     // These match the designer Name strings, so renaming picdel or picdir stops
                     // the hover image swap.
                     if (control.Name == "picdel")
@@ -76,7 +75,7 @@ namespace QUADEREX.Ctr
                 };
                 control.MouseLeave += delegate(object ss, EventArgs ee)
                 {
-                    th.BackColor = Color.FromArgb(0xff, 0xff, 0xff);
+                    this.BackColor = Color.FromArgb(0xff, 0xff, 0xff);
                     if (control.Name == "picdel")
                     {
                         picdel.BackgroundImage = QUADEREX.Properties.Resources.del;
