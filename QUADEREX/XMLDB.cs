@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Net.Sockets;
 using System.IO;
-using System.Management;
-using System.Windows.Forms;
 using System.Xml.Linq;
 
 namespace QUADEREX

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using QUADEREX;
 using System.Diagnostics;
 
 namespace QUADEREX.Ctr

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Diagnostics;
 using System.IO;
 using System.Drawing.Drawing2D;
-using System.Xml.XPath;
 
 namespace QUADEREX.Ctr
 {
