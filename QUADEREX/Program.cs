@@ -64,13 +64,13 @@ namespace QUADEREX
             {
                 // The running window is found by its exact title, so renaming it stops the
                 // handoff.
-                int tohand = FindWindow(null, "转转大师");
-                if (tohand > 0)
+                int handle = FindWindow(null, "转转大师");
+                if (handle > 0)
                 {
                     int state = 1;
                     // 1 restores a minimized window.
-                    ShowWindowAsync(tohand, state);
-                    SetForegroundWindow(tohand);
+                    ShowWindowAsync(handle, state);
+                    SetForegroundWindow(handle);
                     if (args.Length > 0)
                     {
                         if (Uti.FileCheck(args[0], new[] { ".pdf" }))
@@ -86,7 +86,7 @@ namespace QUADEREX
                             cds.cbData = len + 1;
                             // 0x004A is WM_COPYDATA. SendMessage waits until the first instance
                             // has handled it, so cds stays valid throughout.
-                            SendMessage(tohand, 0x004A, 0, ref cds);
+                            SendMessage(handle, 0x004A, 0, ref cds);
                         }
                     }
                 }

@@ -16,16 +16,16 @@ namespace QUADEREX
         static XDocument xdoc = null;
         private static XDocument OpenXml(string filename)
         {
-            bool l = false;
+            bool loaded = false;
             if (File.Exists(filename))
             {
                 // Resets attributes to Normal so a hidden or read-only file can be loaded and
                 // saved. A file that cannot be loaded throws to the caller and is left as it is.
                 ShowFile(filename);
                 xdoc = XDocument.Load(filename);
-                l = true;
+                loaded = true;
             }
-            if (!l)
+            if (!loaded)
             {
                 // A missing file is replaced by an empty root with count 0; if that save fails,
                 // the in-memory document is still returned.
